@@ -258,7 +258,6 @@ namespace SupernovaPlanGenerator
             // buttonObservationList
             // 
             this.buttonObservationList.Dock = System.Windows.Forms.DockStyle.Right;
-            this.buttonObservationList.Enabled = false;
             this.buttonObservationList.Location = new System.Drawing.Point(776, 3);
             this.buttonObservationList.Name = "buttonObservationList";
             this.buttonObservationList.Size = new System.Drawing.Size(74, 19);
@@ -269,7 +268,6 @@ namespace SupernovaPlanGenerator
             // 
             // button1
             // 
-            this.button1.Enabled = false;
             this.button1.Location = new System.Drawing.Point(856, 3);
             this.button1.Name = "button1";
             this.button1.Size = new System.Drawing.Size(74, 19);

@@ -1156,7 +1156,7 @@ namespace SupernovaPlanGenerator
                         // Only SkyObject entries become targets. Other slottable items are skipped
                         // and do not advance the numbering, so targets are numbered 1 to n without
                         // gaps.
-                        foreach (SlottableItem item in newSequence.Sequence)
+                        foreach (SlottableItem item in (SlottableItem[])newSequence.Sequence)
                         {
                             if (item is SkyObject)
                             {
@@ -1311,7 +1311,7 @@ namespace SupernovaPlanGenerator
                         Application.DoEvents();
                         int counter = 1;
                         String targets = "";
-                        foreach (SlottableItem item in newSequence.Sequence)
+                        foreach (SlottableItem item in (SlottableItem[])newSequence.Sequence)
                         {
                             if (item is SkyObject)
                             {
