@@ -1,0 +1,40 @@
+using Newtonsoft.Json;
+using APTPlanGenerator.Util;
+using System.Collections.Generic;
+using System.IO;
+
+namespace SupernovaPlanGenerator.Model
+{
+    public class DSO:SkyObject
+    {
+        private const string _CatalogueFile = "DSO.json";
+
+        /// <summary>
+        /// Reads a JSON array of DSO objects from fileName, or, for null, from the catalogue that
+        /// ships in the executable's folder.
+        /// </summary>
+        public static List<SkyObject> LoadData(string fileName)
+        {
+            DebugLog.Log("Loading DSO file");
+
+            if (fileName == null)
+            {
+                fileName = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, _CatalogueFile);
+            }
+            string res = File.ReadAllText(fileName);
+
+            List<DSO> ss = JsonConvert.DeserializeObject<List<DSO>>(res);
+
+            List<SkyObject> Return = new List<SkyObject>();
+
+            foreach (DSO x in ss)
+            {
+                Return.Add(x);
+            }
+            DebugLog.Log("DSO file loaded");
+
+            return Return;
+        }
+    }
+
+}
