@@ -2,6 +2,7 @@ using Newtonsoft.Json;
 using APTPlanGenerator.Util;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 namespace SupernovaPlanGenerator.Model
 {
@@ -23,14 +24,7 @@ namespace SupernovaPlanGenerator.Model
             }
             string res = File.ReadAllText(fileName);
 
-            List<DSO> ss = JsonConvert.DeserializeObject<List<DSO>>(res);
-
-            List<SkyObject> Return = new List<SkyObject>();
-
-            foreach (DSO x in ss)
-            {
-                Return.Add(x);
-            }
+            List<SkyObject> Return = JsonConvert.DeserializeObject<List<DSO>>(res).Cast<SkyObject>().ToList();
             DebugLog.Log("DSO file loaded");
 
             return Return;

@@ -61,7 +61,9 @@ namespace APTPlanGenerator.Output
         private static void AddElement(XmlDocument xmlDoc, XmlElement parent, string name, string value)
         {
             XmlElement element = xmlDoc.CreateElement(name);
-            element.InnerText = value;
+            // An empty value stays an empty element, with no text for the indented save to pad.
+            if (value.Length > 0)
+                element.InnerText = value;
             parent.AppendChild(element);
         }
     }
