@@ -628,9 +628,8 @@ namespace SupernovaPlanGenerator
                 sourceData.SetData("MinAlt", NumbersUtil.ConvertToDouble(textBoxMinAlt.Text));
                 sourceData.SetData("Exposure", int.Parse(textBoxExposure.Text));
                 sourceData.SetData("NumberOfExposures", int.Parse(textBoxNbExposures.Text));
-                // The ExposureOverhead setting must hold an integer here. An empty or missing
-                // value makes int.Parse throw into the catch below.
-                sourceData.SetData("ExposureOverhead", int.Parse(ConfigLoader.GetConfigValue("ExposureOverhead", "")));
+                // The ExposureOverhead setting as Form1_Load read it, 60 when the key is missing.
+                sourceData.SetData("ExposureOverhead", int.Parse(_ExposureOverhead));
                 sourceData.SetData("SNData", _SNData);
                 sourceData.SetData("SelectedRows", selectedRows);
                 sourceData.SetData("Duration", duration);
@@ -1124,7 +1123,7 @@ namespace SupernovaPlanGenerator
                 sourceData.SetData("MinAlt", NumbersUtil.ConvertToDouble(textBoxMinAlt.Text));
                 sourceData.SetData("Exposure", int.Parse(textBoxExposure.Text));
                 sourceData.SetData("NumberOfExposures", int.Parse(textBoxNbExposures.Text));
-                sourceData.SetData("ExposureOverhead", int.Parse(ConfigLoader.GetConfigValue("ExposureOverhead", "")));
+                sourceData.SetData("ExposureOverhead", int.Parse(_ExposureOverhead));
                 sourceData.SetData("SNData", _SNData);
                 sourceData.SetData("SelectedRows", selectedRows);
                 sourceData.SetData("Duration", duration);
@@ -1282,7 +1281,7 @@ namespace SupernovaPlanGenerator
                 sourceData.SetData("MinAlt", NumbersUtil.ConvertToDouble(textBoxMinAlt.Text));
                 sourceData.SetData("Exposure", int.Parse(textBoxExposure.Text));
                 sourceData.SetData("NumberOfExposures", int.Parse(textBoxNbExposures.Text));
-                sourceData.SetData("ExposureOverhead", int.Parse(ConfigLoader.GetConfigValue("ExposureOverhead", "")));
+                sourceData.SetData("ExposureOverhead", int.Parse(_ExposureOverhead));
                 sourceData.SetData("SNData", _SNData);
                 sourceData.SetData("SelectedRows", selectedRows);
                 sourceData.SetData("Pause", 60); // Default 1 hour

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using SupernovaPlanGenerator;
 
 /// <summary>
@@ -18,6 +21,28 @@ static class FormAccess
     public static void Click(object form, string handler)
     {
         form.GetType().GetMethod(handler, Private).Invoke(form, new object[] { null, EventArgs.Empty });
+    }
+
+    /// <summary>
+    /// Clicks a handler and answers each message box it shows with answer, as a user would;
+    /// returns the boxes' captions in the order they came.
+    /// </summary>
+    public static List<string> ClickAnswering(object form, string handler, DialogResult answer)
+    {
+        List<string> captions = new List<string>();
+        Timer timer = new Timer { Interval = 100 };
+        timer.Tick += (sender, e) =>
+        {
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.Modal).ToList())
+            {
+                captions.Add(box.Text);
+                box.DialogResult = answer;
+            }
+        };
+        timer.Start();
+        Click(form, handler);
+        timer.Stop();
+        return captions;
     }
 
     /// <summary>

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
+using System.Xml;
 using APTPlanGenerator.Util;
 using SupernovaPlanGenerator;
 using SupernovaPlanGenerator.Model;
@@ -94,6 +95,33 @@ public class WindowTests
             Assert.All(grid.Rows.Cast<DataGridViewRow>(), x => Assert.NotEqual(true, x.Cells["Export"].Value));
             Assert.Empty(chart.Series);
         }
+    }
+
+    [Fact]
+    public void AptButtonAddsTheScheduleToTheChosenConfigurationFile()
+    {
+        string config = Path.GetTempFileName();
+        File.WriteAllText(config, "<APT><Plans><LightPlans /></Plans><CCDPlans><CCDLightPlans /></CCDPlans></APT>");
+        using (Form1 form = AtParis("20", ""))
+        {
+            Click(form, "loadDSODataToolStripMenuItem_Click");
+            DataGridView grid = Get<DataGridView>(form, "dataGridSupernova");
+            foreach (DataGridViewRow row in grid.Rows.Cast<DataGridViewRow>().Where(x => new[] { "M81", "M82" }.Contains(x.Cells["Name"].Value)))
+            {
+                row.Cells["Export"].Value = true;
+            }
+            Get<TextBox>(form, "textBoxEndTime").Text = "2026-12-13 22:00:00";
+            Get<TextBox>(form, "textBoxPlanName").Text = "Tonight";
+            Get<TextBox>(form, "textBoxConfigFile").Text = config;
+
+            // The test host's .config has no ExposureOverhead key, so the default 60 applies.
+            Assert.Equal(new[] { "Confirmation", "Done!" }, ClickAnswering(form, "buttonGenerate_Click", DialogResult.OK));
+        }
+
+        XmlDocument doc = new XmlDocument();
+        doc.Load(config);
+        Assert.Equal("Tonight", doc.SelectSingleNode("/APT/Plans/LightPlans/Plan/Name").InnerText);
+        Assert.Equal(2, doc.SelectNodes("/APT/Plans/LightPlans/Plan/Exposures/RunCommand[starts-with(., '#GoTo')]").Count);
     }
 
     [Fact]
