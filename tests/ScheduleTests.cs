@@ -64,6 +64,7 @@ public class ScheduleTests
 
         SlottableItem[] sequence = (SlottableItem[])best.Sequence;
         Assert.Equal((2 * 3600 - 2 * (300 * 6 + 60)) / 60, sequence.Length);
+        Assert.Equal(2 * 3600 - 2 * (300 * 6 + 60), sourceData.Buffer());
         Assert.Equal(new[] { "M81", "M82" }, sequence.OfType<SkyObject>().Select(x => x.Name).OrderBy(x => x));
         Assert.Equal(sequence.Length - 2, sequence.OfType<Pause>().Count());
         Assert.True(best.IsPerfect());

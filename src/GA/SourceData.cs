@@ -48,13 +48,12 @@ namespace SupernovaPlanGenerator.GA
 
         public int Buffer()
         {
-            return (int)_SourceData["Duration"] - ProgramDuration();
+            return (int)(double)_SourceData["Duration"] - ProgramDuration();
         }
 
         public int NumberOfSlots()
         {
-            // Duration is read as double here but as int in Buffer, so only one of the two casts
-            // can succeed for the same stored value.
+            // Duration is a double, as in Buffer and in Form1's RunGA.
             return (int)System.Math.Floor((double)((double)_SourceData["Duration"] - (double)TargetDuration() * ((List<DataGridViewRow>)_SourceData["SelectedRows"]).Count) / (double)((int)_SourceData["Pause"]));
         }
     }
