@@ -315,8 +315,8 @@ namespace SupernovaPlanGenerator
                             double progress = progressBar1.Value;
                             foreach (SkyObject skyObject in snData)
                             {
-                                // Keeps an object when it stays above the minimum altitude within
-                                // the night window for the chosen hemisphere.
+                                // Keeps an object when it rises above the minimum altitude within
+                                // the night window, whichever hemisphere is chosen.
                                 if (skyObject.IsAboveAltAtNight(referenceTime, endTime, 60.0, NumbersUtil.ConvertToDouble(textBoxLat.Text), NumbersUtil.ConvertToDouble(textBoxLon.Text), NumbersUtil.ConvertToDouble(textBoxMinAlt.Text), hemisphere))
                                 {
                                     newSNData.Add(skyObject);

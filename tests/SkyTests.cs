@@ -35,13 +35,16 @@ public class SkyTests
     }
 
     [Fact]
-    public void SouthernObserverKeepsWhatStaysLow()
+    public void AltitudeTestIsTheSameInEitherHemisphere()
     {
         SkyObject m7 = DSO.LoadData(null).First(x => x.Name == "M7");
-        DateTime start = new DateTime(2026, 6, 13, 22, 0, 0);
+        DateTime start = new DateTime(2026, 6, 13, 12, 0, 0, DateTimeKind.Utc);
 
+        // M7 never passes 7 degrees from Paris, and passes near the zenith from Sydney.
         Assert.False(m7.IsAboveAltAtNight(start, start.AddHours(4), 600, 48.85, 2.35, 20, Hemisphere.North));
-        Assert.True(m7.IsAboveAltAtNight(start, start.AddHours(4), 600, 48.85, 2.35, 20, Hemisphere.South));
+        Assert.False(m7.IsAboveAltAtNight(start, start.AddHours(4), 600, 48.85, 2.35, 20, Hemisphere.South));
+        Assert.True(m7.IsAboveAltAtNight(start, start.AddHours(4), 600, -33.87, 151.21, 20, Hemisphere.South));
+        Assert.True(m7.IsAboveAltAtTime(start.AddHours(4), 0, -33.87, 151.21, 20, Hemisphere.South));
     }
 
     [Fact]

@@ -37,15 +37,12 @@ namespace SupernovaPlanGenerator.Model
         }
 
         /// <summary>
-        /// Under Hemisphere.South the test is inverted to altitude below alt, so the same call
-        /// reports the opposite condition.
+        /// The signed latitude already places the site in its hemisphere, so the test is the same
+        /// under Hemisphere.North and Hemisphere.South.
         /// </summary>
         public bool IsAboveAltAtTime(System.DateTime time, double interval, double lat, double lon, double alt, Model.Hemisphere hemisphere)
         {
-            if (hemisphere == Model.Hemisphere.North)
-                return AltAtTime(time, lat, lon) > alt;
-            else
-                return AltAtTime(time, lat, lon) < alt;
+            return AltAtTime(time, lat, lon) > alt;
         }
 
         /// <summary>
@@ -60,10 +57,7 @@ namespace SupernovaPlanGenerator.Model
 
         public bool IsAboveAltAtNight(System.DateTime startTime, System.DateTime endTime, double interval, double lat, double lon, double alt, Model.Hemisphere hemisphere)
         {
-            if (hemisphere == Model.Hemisphere.North)
-                return MaxAltAtNight(startTime, endTime, interval, lat, lon) > alt;
-            else
-                return MinAltAtNight(startTime, endTime, interval, lat, lon) < alt;
+            return MaxAltAtNight(startTime, endTime, interval, lat, lon) > alt;
         }
 
         /// <summary>
