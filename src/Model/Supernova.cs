@@ -16,8 +16,11 @@ namespace SupernovaPlanGenerator.Model
         {
             DebugLog.Log("Loading SN file");
 
-            System.Net.Http.HttpClient client = new System.Net.Http.HttpClient();
-            byte[] data = client.GetByteArrayAsync("http://www.supernova-list.example/SupernovaConverter.php?style=json").Result;
+            byte[] data;
+            using (System.Net.Http.HttpClient client = new System.Net.Http.HttpClient())
+            {
+                data = client.GetByteArrayAsync("http://www.supernova-list.example/SupernovaConverter.php?style=json").Result;
+            }
             string res = Encoding.UTF8.GetString(data);
 
             List<Supernova> ss = JsonConvert.DeserializeObject<List<Supernova>>(res);

@@ -102,16 +102,18 @@ namespace SupernovaPlanGenerator.Model
             if (!_SunData.Keys.Contains(ConvertDate(day) + "/" + lat.ToString() + "/" + lon.ToString()))
             {
                 DebugLog.Log("Loading twilight data");
-                // Each cache miss creates a new HttpClient.
-                HttpClient httpClient = new HttpClient();
                 // formatted=0 requests the times as full date-time strings instead of formatted
                 // clock times, which is what ToDates parses.
                 string url = "http://api.sunrise-sunset.org/json?lat=" + lat.ToString(CultureInfo.InvariantCulture) +
                              "&lng=" + lon.ToString(CultureInfo.InvariantCulture) + "&date=" + ConvertDate(day) +
                              "&formatted=0";
-                // Blocks on the async call; a network failure surfaces as an AggregateException
-                // from Result.
-                byte[] json = httpClient.GetByteArrayAsync(url).Result;
+                // Each cache miss creates a new HttpClient, disposed once the answer is read. Blocks
+                // on the async call; a network failure surfaces as an AggregateException from Result.
+                byte[] json;
+                using (HttpClient httpClient = new HttpClient())
+                {
+                    json = httpClient.GetByteArrayAsync(url).Result;
+                }
                 string twilightData = Encoding.UTF8.GetString(json);
                 DebugLog.Log("Twilight data: " + twilightData);
                 ApiResult results = JsonConvert.DeserializeObject<ApiResult>(twilightData);

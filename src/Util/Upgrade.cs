@@ -17,9 +17,13 @@ namespace SupernovaPlanGenerator.Util
             bool UpDate = false;
             string currentVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
 
-            System.Net.Http.HttpClient client = new System.Net.Http.HttpClient();
-            byte[] data = client.GetByteArrayAsync(URL).Result;
-            string res = Encoding.UTF8.GetString(data);
+            byte[] data;
+            using (System.Net.Http.HttpClient client = new System.Net.Http.HttpClient())
+            {
+                data = client.GetByteArrayAsync(URL).Result;
+            }
+            // A byte-order mark at the start of the file is not part of the version.
+            string res = Encoding.UTF8.GetString(data).TrimStart('\uFEFF');
             res = res.Replace("\r", "");
             string[] lines = res.Split('\n');
             lines = lines[0].Split(' ');
