@@ -158,8 +158,8 @@ namespace SupernovaPlanGenerator
             {
                 SlottableItem[] seq1 = (SlottableItem[])Sequence;
                 SlottableItem[] seq2 = (SlottableItem[])otherGene.Sequence;
-                Random rnd = new Random();
-                int Split = rnd.Next(0, seq1.Length - 1);
+                // The same generator as the roll: a second one made at once would share its seed.
+                int Split = random.Next(0, seq1.Length - 1);
                 SlottableItem[] mixSeq = new SlottableItem[seq1.Length];
                 System.Array.Copy(seq1, 0, mixSeq, 0, Split);
                 System.Array.Copy(seq2, Split, mixSeq, Split, seq1.Length - Split);
@@ -184,9 +184,9 @@ namespace SupernovaPlanGenerator
             int rInt1 = rnd1.Next(0, 100);
             if (rInt1 <= (Chromosome.MutationProbability * 100))
             {
-                Random rnd = new Random();
-                int Split1 = rnd.Next(0, sequence1.Length);
-                int Split2 = rnd.Next(0, sequence1.Length);
+                // The same generator as the roll: a second one made at once would share its seed.
+                int Split1 = rnd1.Next(0, sequence1.Length);
+                int Split2 = rnd1.Next(0, sequence1.Length);
                 SlottableItem G1 = sequence1[Split1];
                 SlottableItem G2 = sequence1[Split2];
                 sequence1[Split1] = G2;

@@ -106,9 +106,9 @@ namespace SupernovaPlanGenerator.GA
                     // Cross over of the best
                     foreach (T chromosome in bestChromosomes)
                     {
-                        // The upper bound of Next is exclusive, so the last parent in the list is
-                        // never picked as a partner.
-                        int position = random.Next(0, bestChromosomes.Count - 1);
+                        // The upper bound of Next is exclusive, so Count lets any parent in the
+                        // list be picked as a partner.
+                        int position = random.Next(0, bestChromosomes.Count);
                         T result = (T)chromosome.CrossOver(bestChromosomes.ElementAt(position));
 
                         // CrossOver may return null, in which case no child is added.
@@ -213,9 +213,9 @@ namespace SupernovaPlanGenerator.GA
 
             for (int i = 0; i < nb; i++)
             {
-                // Upper bound is exclusive, so the last chromosome in the pool is never drawn;
+                // Upper bound is exclusive, so Count lets any chromosome in the pool be drawn;
                 // duplicates are possible.
-                int rand = random.Next(0, _GenePool.Count - 1);
+                int rand = random.Next(0, _GenePool.Count);
                 result.Add(_GenePool.ElementAt(rand));
             }
 
