@@ -816,8 +816,10 @@ namespace SupernovaPlanGenerator
                 configuration.AppSettings.Settings.Add("NumberOfExposures", textBoxNbExposures.Text);
                 configuration.Save(ConfigurationSaveMode.Modified);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogError.Log("Error saving settings", ex);
+                MessageBox.Show("Unexpected error. A full stack trace is in " + LogError.FileName, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
@@ -1165,7 +1167,7 @@ namespace SupernovaPlanGenerator
                                 // altered between targets.
                                 String str = (String)_CCDCielTarget.Clone();
                                 str = str.Replace("#NB#", counter.ToString());
-                                str = str.Replace("#OBJECTNAME#", skyObject.Name);
+                                str = str.Replace("#OBJECTNAME#", System.Security.SecurityElement.Escape(skyObject.Name));
                                 ASCOM.Astrometry.Transform.Transform trans = new ASCOM.Astrometry.Transform.Transform();
                                 trans.SiteLatitude = NumbersUtil.ConvertToDouble(textBoxLat.Text);
                                 trans.SiteLongitude = NumbersUtil.ConvertToDouble(textBoxLon.Text);
@@ -1189,7 +1191,7 @@ namespace SupernovaPlanGenerator
                         // Only the time of day goes into the plan; the date part is dropped.
                         plan = plan.Replace("#STOPTIME#", DateTime.Parse(textBoxEndTime.Text, DateTimeFormatInfo.GetInstance(System.Globalization.CultureInfo.CurrentCulture), DateTimeStyles.None).ToLongTimeString());
                         plan = plan.Replace("#STARTTIME#", DateTime.Parse(textBoxRefTime.Text, DateTimeFormatInfo.GetInstance(System.Globalization.CultureInfo.CurrentCulture), DateTimeStyles.None).ToLongTimeString());
-                        plan = plan.Replace("#PLANNAME#", textBoxPlanName.Text);
+                        plan = plan.Replace("#PLANNAME#", System.Security.SecurityElement.Escape(textBoxPlanName.Text));
 
                         // Save file
                         try
@@ -1199,12 +1201,18 @@ namespace SupernovaPlanGenerator
                             {
                                 filePath = saveFileDialog1.FileName;
                             }
+                            else
+                            {
+                                // Cancelled: nothing is written.
+                                return;
+                            }
                             File.WriteAllText(filePath, plan);
                         }
                         catch (Exception exception)
                         {
-                            // A failed save is reported only in the status bar and returns early;
-                            // the finally block still restores the cursor.
+                            // A failed save is reported in the status bar and the error log, and
+                            // returns early; the finally block still restores the cursor.
+                            LogError.Log("Error saving CCDCiel plan", exception);
                             UpdateStatus("Error saving CCDCiel plan.");
                             return;
                         }
@@ -1317,7 +1325,7 @@ namespace SupernovaPlanGenerator
                                 SkyObject skyObject = (SkyObject)item;
                                 ASCOM.Utilities.Util util = new ASCOM.Utilities.Util();
                                 String str = (String)_SGPTarget.Clone();
-                                str = str.Replace("#OBJECTNAME#", skyObject.Name);
+                                str = str.Replace("#OBJECTNAME#", System.Security.SecurityElement.Escape(skyObject.Name));
                                 ASCOM.Astrometry.Transform.Transform trans = new ASCOM.Astrometry.Transform.Transform();
                                 trans.SiteLatitude = NumbersUtil.ConvertToDouble(textBoxLat.Text);
                                 trans.SiteLongitude = NumbersUtil.ConvertToDouble(textBoxLon.Text);
@@ -1341,10 +1349,16 @@ namespace SupernovaPlanGenerator
                             {
                                 filePath = saveFileDialog1.FileName;
                             }
+                            else
+                            {
+                                // Cancelled: nothing is written.
+                                return;
+                            }
                             File.WriteAllText(filePath, plan);
                         }
                         catch (Exception exception)
                         {
+                            LogError.Log("Error saving SGP plan", exception);
                             UpdateStatus("Error saving SGP plan.");
                             return;
                         }
